@@ -154,7 +154,10 @@ public class ScreenTests {
 	public void WeaponListBuysAndEquips () {
 		Start("Shop");
 		Host.Run("set gold 4500");
-		Assert.Contains("coldlist/cold3/Muavang: hidden", Host.Run("tap cold3/Muavang"));
+		string output = Host.Run("tap cold3/Muavang");
+		Assert.Contains("coldlist/cold3/Muavang: hidden", output);
+		Assert.Contains("coldlist/cold3/Equip: shown, sprite nut-equip\n", output);
+		Assert.Contains("coldlist/cold1/Equip: sprite nut-equip-white", output);
 		Assert.Equal((500, 3), (MotoState.gold, MotoState.state_coldWeapon));
 		Assert.Equal(new[] { false, false, true, false }, MotoState.buyColdWeapon);
 		Assert.Equal(new[] { false, false, true, false }, new[] { "cold1", "cold2", "cold3", "cold4" }.Select(e => Object(e).GetComponent<SelectItemShop>().equip));
