@@ -228,6 +228,9 @@ public class BuyItemShopButton : MonoBehaviour {
 								child.GetComponent<SelectItemShop>().SetEquip(false);	
 							}
 					}
+					if (GoogleAnalytics.instance) {
+					GoogleAnalytics.instance.LogScreen ("Buy " + nameP + " Gold");
+				}
 				}
 				else{
 					GameObject.Find("hot"+(ButtonShowShop.index-4)).GetComponent<SelectItemShop>().SetBuy();
@@ -270,6 +273,9 @@ public class BuyItemShopButton : MonoBehaviour {
 								child.GetComponent<SelectItemShop>().SetEquip(false);	
 							}
 					}
+					if (GoogleAnalytics.instance) {
+					GoogleAnalytics.instance.LogScreen ("Buy " + nameP + " Dola");
+				}
 				}
 				else{
 					GameObject.Find("hot"+(ButtonShowShop.index-4)).GetComponent<SelectItemShop>().SetBuy();
