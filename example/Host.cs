@@ -28,8 +28,8 @@ public static class Host {
 			case "tap": Tap(w[1], output); break;
 			case "frame":
 				int count = w.Length > 2 ? int.Parse(w[2]) : 1;
+				Time.deltaTime = w.Length > 1 ? float.Parse(w[1]) : 0.02f;
 				for (int i = 0; i < count; i++) {
-					Time.deltaTime = w.Length > 1 ? float.Parse(w[1]) : 0.02f;
 					Send("Update");
 					OnGUI();
 				}
