@@ -210,9 +210,7 @@ public class BuyItemShopButton : MonoBehaviour {
 		}
 		else if(control.name == "MuavangShow"){
 			GameObject.Find("UI Camera").GetComponent<SoundClick>().play_click();
-			int gia = 0;
-			string nameItem = GameObject.Find("GiavangShow").GetComponent<dfLabel>().Text.Replace(",", string.Empty);
-				gia = int.Parse(nameItem);
+			int gia = int.Parse(GameObject.Find("GiavangShow").GetComponent<dfLabel>().Text.Replace(",", string.Empty));
 			if(MotoState.gold >= gia){
 				MotoState.gold -= gia;
 				GameObject.Find("View").GetComponent<SelectItemShop>().SetBuy();
@@ -255,9 +253,7 @@ public class BuyItemShopButton : MonoBehaviour {
 		}
 		else if(control.name == "MuatienShow"){
 			GameObject.Find("UI Camera").GetComponent<SoundClick>().play_click();	
-			int gia = 0;
-			string nameItem = GameObject.Find("GiatienShow").GetComponent<dfLabel>().Text.Replace(",", string.Empty);
-				gia = int.Parse(nameItem);
+			int gia = int.Parse(GameObject.Find("GiatienShow").GetComponent<dfLabel>().Text.Replace(",", string.Empty));
 			if (MotoState.dola >= gia){
 				MotoState.dola -= gia;
 				GameObject.Find("View").GetComponent<SelectItemShop>().SetBuy();
