@@ -102,8 +102,7 @@ public class CoinInfo : MonoBehaviour {
 		}
 	}
 	public void AddCoin(){
-		CoinObject coinFly = new CoinObject();
-		listCoin.Add(coinFly);
+		listCoin.Add(new CoinObject());
 		// Saved gold and coin totals rise immediately, before the flying coin lands.
 		MotoState.gold++;
 		MotoState.coin ++;
