@@ -24,7 +24,7 @@ public class ArchievementControl : MonoBehaviour {
 			}
 			// Saves progress before any scene load, because the load tears down this screen.
 			LoadInfo.SaveInfo(3);
-			((SoundClick)GameObject.Find("UI Camera").GetComponent("SoundClick")).play_click();
+			GameObject.Find("UI Camera").GetComponent<SoundClick>().play_click();
 			// check_achievement_view records which screen opened achievements: 1, 2 or 3 choose
 			// the destination.
 			if(MotoState.check_achievement_view == 1){
@@ -45,7 +45,7 @@ public class ArchievementControl : MonoBehaviour {
 				MotoState.stateDistance[i] 	= AchievementScrip.stateDistance[i];
 			}
 			LoadInfo.SaveInfo(3);
-			((SoundClick)GameObject.Find("UI Camera").GetComponent("SoundClick")).play_click();
+			GameObject.Find("UI Camera").GetComponent<SoundClick>().play_click();
 			if(MotoState.check_achievement_view == 2){
 				MotoState.NameScreen = "ShowR";
 				Application.LoadLevel("Loading");
@@ -63,11 +63,11 @@ public class ArchievementControl : MonoBehaviour {
 				MotoState.stateDistance[i] 	= AchievementScrip.stateDistance[i];
 			}
 			LoadInfo.SaveInfo(3);
-			((SoundClick)GameObject.Find("UI Camera").GetComponent("SoundClick")).play_click();
+			GameObject.Find("UI Camera").GetComponent<SoundClick>().play_click();
 			Application.LoadLevel("ShowR");
 		}
 		if(control.name == "FreeCoin"){
-			((SoundClick)GameObject.Find("UI Camera").GetComponent("SoundClick")).play_click();
+			GameObject.Find("UI Camera").GetComponent<SoundClick>().play_click();
 		}
 	}
 }

@@ -49,10 +49,6 @@ namespace UnityEngine {
 			return (T)components.Find(c => c is T);
 		}
 
-		public Component GetComponent (string type) {
-			return components.Find(c => c.GetType().Name == type);
-		}
-
 		public void SetActive (bool value) {
 			activeSelf = value;
 		}
